@@ -41,7 +41,7 @@ public class CategoryController : Controller
     [HttpPost]
     public async Task<IActionResult> Edit(Category model)
     {
-        await Service.CategoryService.UpdateAsync(model, model.Id);
+        await Service.CategoryService.UpdateAsync(model, model.ID);
         return RedirectToAction("Index");
     }
 

@@ -39,7 +39,7 @@ public class ProductController : Controller
     [HttpPost]
     public async Task<IActionResult> Edit(ProductVM model)
     {
-        await Service.ProductService.UpdateAsync(model.Product, model.Product.Id);
+        await Service.ProductService.UpdateAsync(model.Product, model.Product.ID);
         return RedirectToAction("Index");
     }
 

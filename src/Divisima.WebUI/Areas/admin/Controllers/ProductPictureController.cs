@@ -42,7 +42,7 @@ public class ProductPictureController : Controller
     [HttpPost]
     public async Task<IActionResult> Edit(ProductPicture model)
     {
-        await Service.ProductPictureService.UpdateAsync(model, model.Id);
+        await Service.ProductPictureService.UpdateAsync(model, model.ID);
         return RedirectToAction("Index");
     }
 

@@ -41,7 +41,7 @@ public class SlideController : Controller
     [HttpPost]
     public async Task<IActionResult> Edit(Slide model)
     {
-        await Service.SlideService.UpdateAsync(model, model.Id);
+        await Service.SlideService.UpdateAsync(model, model.ID);
         return RedirectToAction("Index");
     }
 

@@ -1,0 +1,6 @@
+namespace Divisima.BL.Enums;
+
+public enum Role
+{
+    ADMIN = 1
+}

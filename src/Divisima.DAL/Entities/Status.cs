@@ -1,0 +1,6 @@
+namespace Divisima.DAL.Entities;
+
+public enum Status
+{
+    Hazırlanıyor
+}

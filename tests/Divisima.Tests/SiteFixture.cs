@@ -1,3 +1,4 @@
+using System.Net;
 using Divisima.DAL;
 using Microsoft.AspNetCore.Mvc.Testing;
 
@@ -23,6 +24,9 @@ public class SiteFixture : WebApplicationFactory<Program>
         db.SaveChanges();
         return entity;
     }
+
+    public static async Task<string> Text(Task<HttpResponseMessage> response) =>
+        WebUtility.HtmlDecode(await (await response).Content.ReadAsStringAsync());
 
     public static FormUrlEncodedContent Form(params string[] pairs) =>
         new(pairs.Chunk(2).Select(p => KeyValuePair.Create(p[0], p[1])));

@@ -162,6 +162,8 @@ namespace Divisima.WebUI.Controllers
             }
 
             ModelState.Remove("Order.OrderDate");
+            ModelState.Remove("Carts");
+            ModelState.Remove("Cities");
             if (!ModelState.IsValid)
             {
                 return View(model);
@@ -181,13 +183,14 @@ namespace Divisima.WebUI.Controllers
 
                 OrderDetail orderDetail = new OrderDetail
                 {
-                    OrderDetailID=model.Order.OrderID,
+                    OrderID=model.Order.OrderID,
                     ProductID=cart.ID, 
                     Quantity=cart.Quantity,
                     ProductPrice=cart.Price
                 };
                 db.OrderDetails.Add(orderDetail);
             }
+            await db.SaveChangesAsync();
 
             //Cookie siliyoruz
 

@@ -28,7 +28,7 @@ public class ProductPictureController : Controller
     public async Task<IActionResult> New(ProductPicture model)
     {
         await Service.ProductPictureService.AddAsync(model);
-        return RedirectToAction("Index");
+        return RedirectToAction("Index", new { productid = model.ProductID });
     }
 
     [Route("/admin/resim/duzenle")]
@@ -43,7 +43,7 @@ public class ProductPictureController : Controller
     public async Task<IActionResult> Edit(ProductPicture model)
     {
         await Service.ProductPictureService.UpdateAsync(model, model.ID);
-        return RedirectToAction("Index");
+        return RedirectToAction("Index", new { productid = model.ProductID });
     }
 
     [Route("/admin/resim/sil")]

@@ -12,7 +12,8 @@ public class AdminTests(SiteFixture site)
     async Task<HttpClient> Admin()
     {
         var client = site.Client();
-        await client.PostAsync("/admin/login", Form("Username", "admin", "Password", "admin"));
+        var login = await client.PostAsync("/admin/login", Form("Username", "admin", "Password", "admin"));
+        Assert.Equal("/admin", login.Headers.Location?.OriginalString);
         return client;
     }
 
@@ -47,7 +48,6 @@ public class AdminTests(SiteFixture site)
 
         var login = await client.PostAsync("/admin/login", Form("Username", "admin", "Password", "admin", "ReturnUrl", "/admin/urun"));
         Assert.Equal("/admin/urun", login.Headers.Location?.OriginalString);
-        Assert.Equal("/admin", (await (await Admin()).PostAsync("/admin/login", Form("Username", "admin", "Password", "admin"))).Headers.Location?.OriginalString);
         Assert.Contains("Ürünler", await Text(client.GetAsync("/admin/urun")));
         await client.GetAsync("/admin/cikis");
         Assert.Equal(HttpStatusCode.Redirect, (await client.GetAsync("/admin/urun")).StatusCode);

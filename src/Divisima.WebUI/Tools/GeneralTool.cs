@@ -52,8 +52,8 @@ namespace Divisima.WebUI.Tools
 
 			client.Credentials = new NetworkCredential("support@mail.example", "");
 			client.EnableSsl = false;
-			client.Port = 25;
-			client.Host = "smtp.mail.example";
+			client.Port = int.Parse(Environment.GetEnvironmentVariable("SMTP_PORT") ?? "25");
+			client.Host = Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.mail.example";
 			client.UseDefaultCredentials = true;
 
 			mail.From = new MailAddress("support@mail.example");

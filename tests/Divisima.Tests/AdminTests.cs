@@ -21,16 +21,17 @@ public class AdminTests(SiteFixture site)
     async Task CreateEditDelete(string path, string[] created, Func<DefaultContext, int> find, Func<int, string[]> edited,
         string shown, string deleted, string? list = null, bool inShop = false)
     {
+        list ??= path;
         var admin = await Admin();
-        Assert.Equal(list ?? path, (await admin.PostAsync(path + "/yeni", Form(created))).Headers.Location?.OriginalString);
+        Assert.Equal(list, (await admin.PostAsync(path + "/yeni", Form(created))).Headers.Location?.OriginalString);
         int id = find(new DefaultContext());
         Assert.Contains($"value=\"{created[1]}\"", await Text(admin.GetAsync($"{path}/duzenle?id={id}")));
         await admin.PostAsync(path + "/duzenle", Form(edited(id)));
-        Assert.Contains(shown, await Text(admin.GetAsync(list ?? path)));
+        Assert.Contains(shown, await Text(admin.GetAsync(list)));
         if (inShop)
             Assert.Contains(shown, await Text(site.CreateClient().GetAsync("/")));
         Assert.Equal(deleted, await Text(admin.PostAsync($"{path}/sil?id={id}", null)));
-        Assert.DoesNotContain(shown, await Text(admin.GetAsync(list ?? path)));
+        Assert.DoesNotContain(shown, await Text(admin.GetAsync(list)));
     }
 
     [Fact]

@@ -17,7 +17,7 @@ if (db.Database.EnsureCreated())
     db.Users.Add(new User
     {
         Username = "admin",
-        Password = PasswordHashService.HashPassword("admin"),
+        Password = PasswordHashService.HashPassword(builder.Configuration["AdminPassword"]!),
         Fullname = "Yönetici",
         Phone = "",
         Email = "admin@divisima.example",

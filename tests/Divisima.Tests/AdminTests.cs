@@ -47,6 +47,8 @@ public class AdminTests(SiteFixture site)
         Assert.Contains("mail adresinizi onaylamalısınız", await Text(client.PostAsync("/admin/login", Form("Username", "onaysiz", "Password", "1"))));
         Assert.Contains("yetkiniz bulunmamaktadır", await Text(client.PostAsync("/admin/login", Form("Username", "musteri", "Password", "1"))));
 
+        var outside = await client.PostAsync("/admin/login", Form("Username", "admin", "Password", "admin", "ReturnUrl", "http://example.com/"));
+        Assert.Equal("/admin", outside.Headers.Location?.OriginalString);
         var login = await client.PostAsync("/admin/login", Form("Username", "admin", "Password", "admin", "ReturnUrl", "/admin/urun"));
         Assert.Equal("/admin/urun", login.Headers.Location?.OriginalString);
         Assert.Contains("Ürünler", await Text(client.GetAsync("/admin/urun")));

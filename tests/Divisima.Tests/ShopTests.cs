@@ -64,6 +64,9 @@ public class ShopTests(SiteFixture site)
         Assert.Contains("The Name field is required.", invalid);
         Assert.False(new DefaultContext().Orders.Any(o => o.Phone == "5551112233"));
 
+        var priced = new DefaultContext();
+        priced.Products.Find(lamp.ID)!.Price = 45;
+        priced.SaveChanges();
         var done = await Text(client.PostAsync("/sepetim/tamamla", Form("Order.Name", "Ayşe Yılmaz", "Order.Phone", "5551112233", "Order.Address", "Ankara")));
         Assert.Contains("Siparişiniz alındı.", done);
         var db = new DefaultContext();
@@ -71,7 +74,7 @@ public class ShopTests(SiteFixture site)
         Assert.Equal(Status.Hazırlanıyor, order.Status);
         Assert.Equal(DateTime.Today, order.OrderDate.Date);
         var details = db.OrderDetails.Where(d => d.OrderID == order.OrderID).OrderBy(d => d.ProductID).ToList();
-        Assert.Equal([(lamp.ID, 3, 40m), (vase.ID, 1, 25m)], details.Select(d => (d.ProductID, d.Quantity, d.ProductPrice)));
+        Assert.Equal([(lamp.ID, 3, 45m), (vase.ID, 1, 25m)], details.Select(d => (d.ProductID, d.Quantity, d.ProductPrice)));
         Assert.Equal("0", await client.GetStringAsync("/sepetim/sayiver"));
     }
 }

@@ -186,7 +186,7 @@ namespace Divisima.WebUI.Controllers
                     OrderID=model.Order.OrderID,
                     ProductID=cart.ID, 
                     Quantity=cart.Quantity,
-                    ProductPrice=cart.Price
+                    ProductPrice=db.Products.Find(cart.ID)?.Price ?? cart.Price
                 };
                 db.OrderDetails.Add(orderDetail);
             }

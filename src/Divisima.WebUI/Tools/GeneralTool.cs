@@ -54,7 +54,7 @@ namespace Divisima.WebUI.Tools
 			client.EnableSsl = false;
 			client.Port = int.Parse(Environment.GetEnvironmentVariable("SMTP_PORT") ?? "25");
 			client.Host = Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.mail.example";
-			client.UseDefaultCredentials = true;
+			client.UseDefaultCredentials = false;
 
 			mail.From = new MailAddress("support@mail.example");
             mail.To.Add(kime);

@@ -74,7 +74,7 @@ public class HomeController : Controller
         await HttpContext.SignInAsync(CookieAuthenticationDefaults.AuthenticationScheme,
             new ClaimsPrincipal(claimsIdentity), authenticationProperties);
 
-        if(String.IsNullOrEmpty(ReturnUrl))
+        if(!Url.IsLocalUrl(ReturnUrl))
             return RedirectToAction("Index");
         else
             return Redirect(ReturnUrl);

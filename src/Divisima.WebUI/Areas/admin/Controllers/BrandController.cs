@@ -48,13 +48,13 @@ namespace Divisima.WebUI.Areas.admin.Controllers
         public IActionResult Edit(int id)
         {
             DefaultContext db = new DefaultContext();
-            var editcategory = db.Brands.Find(id);
-            if (editcategory == null)
+            var editbrand = db.Brands.Find(id);
+            if (editbrand == null)
             {
                 return RedirectToAction(nameof(Index));
             }
-            TempData["isActive"] = editcategory.isActive;
-            return View(editcategory);
+            TempData["isActive"] = editbrand.isActive;
+            return View(editbrand);
         }
 
         [Route("/admin/marka/duzenle")]

@@ -5,7 +5,6 @@ using Divisima.WebUI.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using System.Web;
-using cms = System.Web;
 using Divisima.WebUI.Tools;
 using Divisima.WebUI.Models;
 using System.Security.Cryptography;
